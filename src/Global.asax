@@ -1,0 +1,1 @@
+<%@ Application Inherits="esrifeatureservicetester1.Global" %>
