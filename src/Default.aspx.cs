@@ -40,8 +40,17 @@ namespace esrifeatureservicetester1
 
             // The portal is opened with the token from the sign-in step, so CurrentUser below
             // reflects the entered account.
-            _portal = await ArcGISPortal.CreateAsync(
-                new Uri(this.txtEndpoint.Text), CancellationToken.None, transientPortalCredential.Token);
+            try
+            {
+                _portal = await ArcGISPortal.CreateAsync(
+                    new Uri(this.txtEndpoint.Text), CancellationToken.None, transientPortalCredential.Token);
+            }
+            catch (Exception portalException)
+            {
+                this.txtOutput.Text += "\r\n" + portalException.ToString();
+                IdentityManager.Current.RemoveCredential(transientPortalCredential);
+                return;
+            }
 
 
             var user = _portal.CurrentUser;
@@ -70,6 +79,7 @@ namespace esrifeatureservicetester1
                 this.txtOutput.Text += "\r\n" + createFSException.ToString();
                 // Sharing is attempted only after creation succeeds, since it needs the created
                 // item.
+                IdentityManager.Current.RemoveCredential(transientPortalCredential);
                 return;
             }
 
@@ -83,8 +93,10 @@ namespace esrifeatureservicetester1
             catch (ArcGISWebException shareFSException)
             {
                 this.txtOutput.Text += "\r\n" + shareFSException.ToString();
+                IdentityManager.Current.RemoveCredential(transientPortalCredential);
                 return;
             }
+            IdentityManager.Current.RemoveCredential(transientPortalCredential);
 
 
         }

@@ -32,7 +32,7 @@ namespace Esri.ArcGISRuntime.Security
 
     public class IdentityManager
     {
-        private readonly ConcurrentBag<TokenCredential> _credentials = new ConcurrentBag<TokenCredential>();
+        private readonly ConcurrentDictionary<TokenCredential, bool> _credentials = new ConcurrentDictionary<TokenCredential, bool>();
 
         public static IdentityManager Current { get; } = new IdentityManager();
 
@@ -49,7 +49,13 @@ namespace Esri.ArcGISRuntime.Security
 
         public void AddCredential(TokenCredential credential)
         {
-            _credentials.Add(credential);
+            _credentials[credential] = true;
+        }
+
+        public void RemoveCredential(TokenCredential credential)
+        {
+            bool added;
+            _credentials.TryRemove(credential, out added);
         }
     }
 }
