@@ -24,8 +24,7 @@ namespace esrifeatureservicetester1
             ArcGISTokenCredential transientPortalCredential = null;
             try
             {
-                TokenCredential tc = await IdentityManager.Current.GenerateCredentialAsync(this.txtEndpoint.Text, this.txtUsername.Text, this.txtPassword.Text, null);
-                transientPortalCredential = tc as ArcGISTokenCredential;
+                transientPortalCredential = await IdentityManager.Current.GenerateCredentialAsync(this.txtEndpoint.Text, this.txtUsername.Text, this.txtPassword.Text, null) as ArcGISTokenCredential;
                 // Registering the credential lets later portal requests made through the identity
                 // manager pick up this sign-in.
                 IdentityManager.Current.AddCredential(transientPortalCredential);
