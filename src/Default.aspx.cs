@@ -86,7 +86,7 @@ namespace esrifeatureservicetester1
             {
                 // No groups are passed; the two flags share with everyone and with the
                 // organization.
-                var itemShared = await itemCreated.ShareAsync(null, true, true);
+                await itemCreated.ShareAsync(null, true, true);
                 this.txtOutput.Text += "\r\nshared: " + itemCreated.Title + " with all the peooples in the world";
             }
             catch (ArcGISWebException shareFSException)
