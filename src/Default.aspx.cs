@@ -54,8 +54,8 @@ namespace esrifeatureservicetester1
 
             var user = _portal.CurrentUser;
             var name = user.FullName;
-            var portal = _portal.ArcGISPortalInfo.Name;
-            this.txtOutput.Text += "\r\nLogged in as " + name + " (" + portal + ")";
+            var portalName = _portal.ArcGISPortalInfo.Name;
+            this.txtOutput.Text += "\r\nLogged in as " + name + " (" + portalName + ")";
 
 
 
