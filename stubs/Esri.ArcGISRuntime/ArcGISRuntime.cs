@@ -79,7 +79,7 @@ namespace Esri.ArcGISRuntime.Portal
 
     public class ArcGISPortal
     {
-        // Whose each token is that the portal issued, and the items it keeps.
+        // The user behind each token the portal issued, and the items it keeps.
         internal static readonly ConcurrentDictionary<string, string> Users = new ConcurrentDictionary<string, string>();
         private static readonly ConcurrentBag<ArcGISPortalItem> Items = new ConcurrentBag<ArcGISPortalItem>();
 
